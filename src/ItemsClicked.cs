@@ -1,6 +1,8 @@
 using UnityEngine;
 
-public class ItemClicked : MonoBehaviour {
+public class ItemsClicked : MonoBehaviour {
+	public static int numSort;
+
 	// Use this for initialization
 	void Start () {
 	
