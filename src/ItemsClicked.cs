@@ -14,11 +14,13 @@ public class ItemsClicked : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only records the names. GameManager checks them on its next Update.
+	/// Only records the names. GameManager or StepManager checks them on its next Update.
 	/// </summary>
 	void OnMouseDown() 
 	{
 		GameManager.clickedName = gameObject.name;
 		GameManager.clickedParentName = gameObject.transform.parent.name;
+		StepManager.clickedName = gameObject.name;
+		StepManager.clickedParentName = gameObject.transform.parent.name;
 	}
 }
