@@ -92,15 +92,13 @@ namespace UnityEngine
                     }
                 }
                 frames++;
-                var due = timers.Where(t => t.due <= time + Step / 2).OrderBy(t => t.due).FirstOrDefault();
-                while (due.act != null)
+                for (var due = Due(); due.act != null; due = Due())
                 {
                     timers.Remove(due);
                     if (due.owner == null || !due.owner.destroyed)
                     {
                         due.act();
                     }
-                    due = timers.Where(t => t.due <= time + Step / 2).OrderBy(t => t.due).FirstOrDefault();
                 }
                 if (pending >= 0)
                 {
@@ -119,6 +117,14 @@ namespace UnityEngine
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The earliest timer due by now, if any.
+        /// </summary>
+        static (double due, GameObject owner, Action act) Due()
+        {
+            return timers.Where(t => t.due <= time + Step / 2).OrderBy(t => t.due).FirstOrDefault();
         }
 
         internal static IEnumerable<GameObject> Active()
