@@ -33,6 +33,7 @@ public class fade_nottham : MonoBehaviour {
     {
         // After this, count no longer equals countCollision, so complete stops repeating.
         countCollision = 0;
+        maskObj.GetComponent<Collider2D>().enabled = false;
     }
 
     void MaskOpacity(GameObject obj, float value, float time)

@@ -29,5 +29,14 @@ public abstract class Level
     protected static Collider2D Collider(string path) =>
         Player.Make(path).GetComponent<Collider2D>() ?? Player.Make(path).AddComponent<Collider2D>();
 
-    protected static void Touch(string path, string method, string other) => Player.Make(path).SendMessage(method, Collider(other));
+    /// <summary>
+    /// As in the engine, a disabled collider touches nothing.
+    /// </summary>
+    protected static void Touch(string path, string method, string other)
+    {
+        if (Collider(other).enabled)
+        {
+            Player.Make(path).SendMessage(method, Collider(other));
+        }
+    }
 }

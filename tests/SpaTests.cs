@@ -83,7 +83,7 @@ public class SpaTests : Level
     }
 
     [Fact]
-    public void FadeNotthamHoldsTheStartAlphaThenStepsDownPerMatchingHit()
+    public void FadeNotthamHoldsTheStartAlphaThenStepsDownPerMatchingHitToTheTarget()
     {
         Collider("mask").enabled = false;
         Collider("other");
@@ -101,5 +101,10 @@ public class SpaTests : Level
         Touch("fader", "OnTriggerEnter2D", "mask");
         Player.Run(Player.Step);
         Assert.Equal(0.6f, Alpha("mask"), 4);
+        Touch("fader", "OnTriggerEnter2D", "mask");
+        Touch("fader", "OnTriggerEnter2D", "mask");
+        Player.Run(Player.Step);
+        Touch("fader", "OnTriggerEnter2D", "mask");
+        Assert.Equal(0.2f, Alpha("mask"), 4);
     }
 }
