@@ -19,15 +19,15 @@ public class Control_spa : MonoBehaviour {
             shownMouse = intMouse;
             shownMuiten = intMuiten;
             shownButton = intButton;
-            ShowChild_1(MouseItems, intMouse.ToString());
-            ShowChild_1(Arrows, intMuiten.ToString());
-            ShowChild_1(Tools, intButton.ToString());
+            ShowOnlyChild(MouseItems, intMouse.ToString());
+            ShowOnlyChild(Arrows, intMuiten.ToString());
+            ShowOnlyChild(Tools, intButton.ToString());
         }
     }
 
-    void ShowChild_1(GameObject parentss, string tname)
+    void ShowOnlyChild(GameObject parent, string tname)
     {
-        foreach (Transform child in parentss.transform)
+        foreach (Transform child in parent.transform)
         {
             if (child.name == tname)
             {

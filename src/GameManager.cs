@@ -31,8 +31,8 @@ public class GameManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject MusicInGame = GameObject.Find ("baby_khoc_2");
-		MusicInGame.GetComponent<AudioSource>().PlayDelayed(1f);
+		GameObject baby = GameObject.Find ("baby_khoc_2");
+		baby.GetComponent<AudioSource>().PlayDelayed(1f);
 
 		
 		// Until Start1 runs 5.5 s later, step is 0, so a click only matches a tool named "0".
@@ -44,9 +44,9 @@ public class GameManager : MonoBehaviour {
 		step = 1;
 		numArrow = 1;
 		
-		ShowChild_1(MouseItems,string.Empty,false);
+		ShowOnlyChild(MouseItems,string.Empty,false);
 
-		ShowChild_1(Arrows,"1",true);
+		ShowOnlyChild(Arrows,"1",true);
 
 		nextStep = false;
 	}
@@ -58,32 +58,32 @@ public class GameManager : MonoBehaviour {
 		   && clickedParentName == "Tools" && clickedName == selectedName )
 		{
 			if(step==1) {
-				GameObject MusicInGame = GameObject.Find ("baby_khoc_2");
-				MusicInGame.GetComponent<AudioSource>().Pause();
-				GameObject MusicInGame1 = GameObject.Find ("baby_cuoi_3");
-				MusicInGame1.GetComponent<AudioSource>().Play();
+				GameObject baby = GameObject.Find ("baby_khoc_2");
+				baby.GetComponent<AudioSource>().Pause();
+				GameObject babycuoi = GameObject.Find ("baby_cuoi_3");
+				babycuoi.GetComponent<AudioSource>().Play();
 
-				GameObject youtube = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("cuoi").gameObject;
-				GameObject youtick = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("meu").gameObject;
-				GameObject youtick1 = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("nuocmat").gameObject;
+				GameObject baby_cuoi = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("cuoi").gameObject;
+				GameObject baby_meu = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("meu").gameObject;
+				GameObject baby_nuocmat = GameObject.Find ("baby").transform.FindChild ("moi").FindChild ("nuocmat").gameObject;
 				
-				youtube.SetActive(true);
-				youtick.SetActive(false);
-				youtick1.SetActive(false);
+				baby_cuoi.SetActive(true);
+				baby_meu.SetActive(false);
+				baby_nuocmat.SetActive(false);
 			}
 			if(step==2) {
-				GameObject MusicInGame = GameObject.Find ("thayta");
-				MusicInGame.GetComponent<AudioSource>().Pause();
+				GameObject thayta = GameObject.Find ("thayta");
+				thayta.GetComponent<AudioSource>().Pause();
 
 			}
 				// numArrow advances twice per step, once here and once in next_Steps. For step 1
 				// the arrow goes 1, then 2 after the click, then 3 after next_Steps.
 				numArrow++;
 
-				ShowChild_1(MouseItems,clickedName,true);
-				ShowChild_1(Arrows,numArrow.ToString(),true);
-				ShowChild_1(Checks,clickedName,true);
-				ShowChild_2(Tools,clickedName,false);
+				ShowOnlyChild(MouseItems,clickedName,true);
+				ShowOnlyChild(Arrows,numArrow.ToString(),true);
+				ShowOnlyChild(Checks,clickedName,true);
+				SetChildActive(Tools,clickedName,false);
 				// Cleared so the same click is not handled again on the next frame.
 				clickedName = null;
 				clickedParentName=null;
@@ -98,30 +98,30 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	public void showItems() {
-		ShowChild_2(Items,selectedName,true);
+		SetChildActive(Items,selectedName,true);
 		
-		ShowChild_1(MouseItems,string.Empty,false);
+		ShowOnlyChild(MouseItems,string.Empty,false);
 		
 		// The 1 s delay lets the shown item stay visible before the step advances.
 		Invoke("next_Steps",1f);
 	}
 	void next_Steps() {
 		Instantiate(hieuung, new Vector3(0,0,0), Quaternion.identity);
-		ShowChild_1(Checks,selectedName,false);
+		ShowOnlyChild(Checks,selectedName,false);
 		
 		bar.GetComponent<Scores>().score ++;
 		bar.GetComponent<Scores>().changeScore();
 		// Steps 1 to 5 continue. After step 5, step becomes 6 and the ending runs.
 		if(step<5) {
 			if(step!=2) {
-				ShowChild_2(Tools,selectedName,true);
+				SetChildActive(Tools,selectedName,true);
 			}
 			numArrow++;
 			step++;
-			ShowChild_1(Arrows,numArrow.ToString(),true);
+			ShowOnlyChild(Arrows,numArrow.ToString(),true);
 		}
 		else {
-			ShowChild_1(Arrows,numArrow.ToString(),false);
+			ShowOnlyChild(Arrows,numArrow.ToString(),false);
 			
 			Invoke("playSoundEnd",1f);
 			
@@ -134,10 +134,10 @@ public class GameManager : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		// Repeats every 3 s while step is 4 or 6, and stops once step leaves those values.
 		if(step==4 || step==6)
-		ShowChild_1(moi,"moi_3",true);
+		ShowOnlyChild(moi,"moi_3",true);
 		yield return new WaitForSeconds(1.5f);
 		if(step==4 || step==6) {
-			ShowChild_1(moi,"moi_4",true);
+			ShowOnlyChild(moi,"moi_4",true);
 			StartCoroutine(ChangeMouse());
 		}
 	}
@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour {
 	void toShow() {
 		GameObject hide = GameObject.Find("hide");
 		DontDestroyOnLoad(hide);
-		((Transform)GameObject.Find("Buttons").transform.FindChild("btn_show")).gameObject.SetActive(true);
+		GameObject.Find("Buttons").transform.FindChild("btn_show").gameObject.SetActive(true);
 	}
 
 	void playSoundEnd() {
@@ -160,11 +160,11 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides every other child, so an empty name with false hides all of them. ShowChild_2 touches
+	/// Hides every other child, so an empty name with false hides all of them. SetChildActive touches
 	/// only the named child.
 	/// </summary>
-	void ShowChild_1(GameObject parentss,string tname,bool val ) {
-		foreach (Transform child in parentss.transform) {
+	void ShowOnlyChild(GameObject parent,string tname,bool val ) {
+		foreach (Transform child in parent.transform) {
 			if(child.name == tname) {
 				child.gameObject.SetActive(val);
 			}
@@ -173,8 +173,8 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 	}
-	void ShowChild_2(GameObject parentss,string tname,bool val ) {
-		foreach (Transform child in parentss.transform) {
+	void SetChildActive(GameObject parent,string tname,bool val ) {
+		foreach (Transform child in parent.transform) {
 			if(child.name == tname) {
 				child.gameObject.SetActive(val);
 			}

@@ -44,8 +44,8 @@ public class StepManager : MonoBehaviour {
         // numArrow runs one ahead of step handling and is bumped on each correct tool and each
         // advance, so arrow children are named in that order.
         numArrow++;
-        ShowChild_1(MouseItems, string.Empty, false);
-        ShowChild_1(Arrows, "1", true);
+        ShowOnlyChild(MouseItems, string.Empty, false);
+        ShowOnlyChild(Arrows, "1", true);
         nextStep = false;
     }
 
@@ -82,10 +82,10 @@ public class StepManager : MonoBehaviour {
                     if (step < 12)
                     {
                        
-                        ShowChild_1(MouseItems, clickedName, true);
-                        ShowChild_1(Arrows, numArrow.ToString(), true);
-                        ShowChild_1(Checks, clickedName, true);
-                        ShowChild_2(Tools, clickedName, false);
+                        ShowOnlyChild(MouseItems, clickedName, true);
+                        ShowOnlyChild(Arrows, numArrow.ToString(), true);
+                        ShowOnlyChild(Checks, clickedName, true);
+                        SetChildActive(Tools, clickedName, false);
                     }
                     else
                     {
@@ -97,8 +97,8 @@ public class StepManager : MonoBehaviour {
                             {
                                 a.gameObject.SetActive(true);
 
-                                ShowChild_1(Arrows, numArrow.ToString(), true);
-                                ShowChild_2(Tools, clickedName, false);
+                                ShowOnlyChild(Arrows, numArrow.ToString(), true);
+                                SetChildActive(Tools, clickedName, false);
                             }
                             else
                             {
@@ -130,8 +130,8 @@ public class StepManager : MonoBehaviour {
     }
     public void showItems()
     {
-        ShowChild_1(Items, selectedName, true);
-        ShowChild_1(MouseItems, string.Empty, false);
+        ShowOnlyChild(Items, selectedName, true);
+        ShowOnlyChild(MouseItems, string.Empty, false);
         // Each step has its own delay before advancing, giving its animation or fade time to
         // finish.
         if (step == 2)
@@ -168,9 +168,9 @@ public class StepManager : MonoBehaviour {
             // Tools 0 to 10 and "ban1" are hidden together when the baby swaps to its second body.
             for (int i=0;i<11;i++)
             {
-                ShowChild_2(Tools, i.ToString(), false);
+                SetChildActive(Tools, i.ToString(), false);
             }
-            ShowChild_2(Tools, "ban1", false);
+            SetChildActive(Tools, "ban1", false);
             baby1.SetActive(false);
             baby2.SetActive(true);
             Invoke("next_Steps", 2);
@@ -184,32 +184,32 @@ public class StepManager : MonoBehaviour {
         Instantiate(hieuung, new Vector3(0, 0, 0), Quaternion.identity);
         bar.GetComponent<Scores>().score ++ ;
         bar.GetComponent<Scores>().changeScore();
-        ShowChild_1(Checks, selectedName, false);
+        ShowOnlyChild(Checks, selectedName, false);
         if (step < 12)
         {
             // Items from steps 2 and 5 stay visible into the next step.
             if ((step != 2) && (step != 5))
             {
-                ShowChild_1(Items, string.Empty, false);
+                ShowOnlyChild(Items, string.Empty, false);
             }
             if (step == 5)
             {
-                ShowChild_1(MouseItems, "6", true);
-                ShowChild_1(Checks, "6", true);
+                ShowOnlyChild(MouseItems, "6", true);
+                ShowOnlyChild(Checks, "6", true);
             }
             else if (step == 4)
             {
                 GameObject a = GameObject.Find("dayron");
                 a.SetActive(false);
             }
-            else { ShowChild_1(MouseItems, string.Empty, false); }
+            else { ShowOnlyChild(MouseItems, string.Empty, false); }
             // step must advance before the tool for the old step is hidden, since selectedName
             // still holds the old value.
             step++;
-            ShowChild_2(Tools, selectedName, false);
+            SetChildActive(Tools, selectedName, false);
             numArrow++;
 
-            ShowChild_1(Arrows, numArrow.ToString(), true);
+            ShowOnlyChild(Arrows, numArrow.ToString(), true);
         }
         else
         {
@@ -223,11 +223,11 @@ public class StepManager : MonoBehaviour {
     IEnumerator ChangeMouse()
     {
         yield return new WaitForSeconds(1.5f);
-        if (step == 4 || step == 6) { ShowChild_1(moi, "moi_3", true); }
+        if (step == 4 || step == 6) { ShowOnlyChild(moi, "moi_3", true); }
         yield return new WaitForSeconds(1.5f);
         if (step == 4 || step == 6)
         {
-            ShowChild_1(moi, "moi_4", true);
+            ShowOnlyChild(moi, "moi_4", true);
             StartCoroutine(ChangeMouse());
 
         }
@@ -254,30 +254,30 @@ public class StepManager : MonoBehaviour {
     /// <summary>
     /// Shows only the named child; an empty name hides all of them.
     /// </summary>
-    void ShowChild_1(GameObject parentss, string tname, bool val)
+    void ShowOnlyChild(GameObject parent, string tname, bool val)
     {
-        foreach (Transform ArrowsTr in parentss.transform)
+        foreach (Transform child in parent.transform)
         {
-            if (ArrowsTr.name == tname)
+            if (child.name == tname)
             {
-                ArrowsTr.gameObject.SetActive(val);
+                child.gameObject.SetActive(val);
             }
             else
             {
-                ArrowsTr.gameObject.SetActive(false);
+                child.gameObject.SetActive(false);
             }
         }
     }
     /// <summary>
     /// Touches only the named child and leaves its siblings unchanged.
     /// </summary>
-    void ShowChild_2(GameObject parentss, string tname, bool val)
+    void SetChildActive(GameObject parent, string tname, bool val)
     {
-        foreach (Transform ArrowsTr in parentss.transform)
+        foreach (Transform child in parent.transform)
         {
-            if (ArrowsTr.name == tname)
+            if (child.name == tname)
             {
-                ArrowsTr.gameObject.SetActive(val);
+                child.gameObject.SetActive(val);
             }
         }
     }
