@@ -34,8 +34,8 @@ public class ButtonClicked : MonoBehaviour
     {
         // Every button click expects an object named "soundbutton" with an AudioSource; without it
         // this throws before any branch runs.
-        GameObject endSound = GameObject.Find("soundbutton");
-        endSound.GetComponent<AudioSource>().Play();
+        GameObject buttonSound = GameObject.Find("soundbutton");
+        buttonSound.GetComponent<AudioSource>().Play();
 
 
         if (this.name=="boy")
@@ -48,8 +48,8 @@ public class ButtonClicked : MonoBehaviour
             Application.LoadLevel(thisLevel+1);
             // LoadLevel only takes effect at the end of the frame, so "hide" is still found in the
             // current scene here.
-            GameObject saveds = GameObject.Find("hide");
-            DontDestroyOnLoad(saveds);
+            GameObject hide = GameObject.Find("hide");
+            DontDestroyOnLoad(hide);
 
         }
         if (this.name == "girl")
@@ -60,8 +60,8 @@ public class ButtonClicked : MonoBehaviour
             // Girl goes one level back and boy one level forward from the current level, so the
             // scene order in the build matters.
             Application.LoadLevel(thisLevel-1);
-            GameObject saveds = GameObject.Find("hide");
-            DontDestroyOnLoad(saveds);
+            GameObject hide = GameObject.Find("hide");
+            DontDestroyOnLoad(hide);
         }
         if (this.name == "btnSound")
         {
@@ -126,15 +126,15 @@ public class ButtonClicked : MonoBehaviour
 
             GameObject body = GameObject.Find("BodyAll");
             DontDestroyOnLoad(body);
-            GameObject saveAa = GameObject.Find("hide");
-            DontDestroyOnLoad(saveAa);
-            GameObject endSound1 = GameObject.Find("Sounds");
-            DontDestroyOnLoad(endSound1);
+            GameObject hide = GameObject.Find("hide");
+            DontDestroyOnLoad(hide);
+            GameObject sounds = GameObject.Find("Sounds");
+            DontDestroyOnLoad(sounds);
 
-            GameObject GMS = GameObject.Find("GM");
+            GameObject gm = GameObject.Find("GM");
             // Body, "hide" and "Sounds" are kept first because toShow ends by loading the next
             // level.
-            GMS.GetComponent<_GMDress>().toShow();
+            gm.GetComponent<_GMDress>().toShow();
         }
         if (this.name == "btnSkip")
         {
@@ -149,10 +149,10 @@ public class ButtonClicked : MonoBehaviour
 			// fresh copies.
 			GameObject saved = GameObject.Find("BodyAll");			
 			Destroy(saved);
-			GameObject saveAa = GameObject.Find("hide");
-			Destroy(saveAa);
-			GameObject endSound1 = GameObject.Find("Sounds");
-			Destroy(endSound1);
+			GameObject hide = GameObject.Find("hide");
+			Destroy(hide);
+			GameObject sounds = GameObject.Find("Sounds");
+			Destroy(sounds);
 			Application.LoadLevel(0);
 			// Static state outlives scene loads, so it is reset by hand on replay.
 			ItemsClicked.numSort = 0;
@@ -183,9 +183,9 @@ public class ButtonClicked : MonoBehaviour
         {
         }
     }
-    IEnumerator loadScene(int num,float timess)
+    IEnumerator loadScene(int level,float delay)
     {
-        yield return new WaitForSeconds(timess);
-        Application.LoadLevel(num);
+        yield return new WaitForSeconds(delay);
+        Application.LoadLevel(level);
     }
 }

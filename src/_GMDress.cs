@@ -137,8 +137,8 @@ public class _GMDress : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevel+1);
 		// The body kept with DontDestroyOnLoad is still found after the load call and moved for
 		// the next scene.
-		GameObject soundcheck =GameObject.Find ("BodyAll");
-		soundcheck.transform.position = new Vector3(0.2f,0.2f,0);
+		GameObject body =GameObject.Find ("BodyAll");
+		body.transform.position = new Vector3(0.2f,0.2f,0);
     }
     void ShowTool(bool val)
     {

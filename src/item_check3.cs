@@ -50,38 +50,38 @@ public class item_check3 : MonoBehaviour {
                         if (transform.parent.name == "5")
                         {
                             
-                            GameObject item1 = GameObject.Find("Items").transform.FindChild("5").gameObject;
-                            GameObject item1_1 = GameObject.Find("show").gameObject;
-                            GameObject item1_2 = GameObject.Find("total_nottham").transform.FindChild("nottham").gameObject;
+                            GameObject item = GameObject.Find("Items").transform.FindChild("5").gameObject;
+                            GameObject show = GameObject.Find("show").gameObject;
+                            GameObject nottham = GameObject.Find("total_nottham").transform.FindChild("nottham").gameObject;
                             // First contact for step 5 activates the item fully transparent at
                             // normal scale, then later contacts fade it in.
                             if (numClick == 1)
                             {
-                                item1.gameObject.SetActive(true);
-                                iTween.FadeTo(item1, 0f, 0f);
-                                item1.transform.localScale = new Vector3(1, 1, 1);
+                                item.gameObject.SetActive(true);
+                                iTween.FadeTo(item, 0f, 0f);
+                                item.transform.localScale = new Vector3(1, 1, 1);
                             }
                             else
                             {
                                
                                 // Opacity grows with contacts, e.g. 3 of 6 gives 0.5.
-                                float a = (float)numClick / (float)maxClick;
-                                iTween.FadeTo(item1, a, 0f);
-                                iTween.FadeTo(item1_1, a, 0f);
+                                float a = (float)numClick / maxClick;
+                                iTween.FadeTo(item, a, 0f);
+                                iTween.FadeTo(show, a, 0f);
                                 
                             }
                         }
                         else if(transform.parent.name == "6")
                         {
                             
-                            GameObject item1 = GameObject.Find("Items").transform.FindChild("5").gameObject;
-                            GameObject item1_1 = GameObject.Find("show").gameObject;
-                            GameObject item1_2 = GameObject.Find("total_nottham").transform.FindChild("nottham").gameObject;
+                            GameObject item = GameObject.Find("Items").transform.FindChild("5").gameObject;
+                            GameObject show = GameObject.Find("show").gameObject;
+                            GameObject nottham = GameObject.Find("total_nottham").transform.FindChild("nottham").gameObject;
                             // Step 6 fades the same objects out instead, e.g. 3 of 6 leaves 0.5.
-                            float b =1-( (float)numClick / (float)maxClick);
-                            iTween.FadeTo(item1, b, 0f);
-                            iTween.FadeTo(item1_1, b, 0f);
-                            iTween.FadeTo(item1_2, b, 0f);
+                            float b =1-( (float)numClick / maxClick);
+                            iTween.FadeTo(item, b, 0f);
+                            iTween.FadeTo(show, b, 0f);
+                            iTween.FadeTo(nottham, b, 0f);
                         }
                         // numClick is pushed past maxClick so the step fires only once even if
                         // contact continues.
@@ -100,9 +100,9 @@ public class item_check3 : MonoBehaviour {
                                 thisSound.GetComponent<AudioSource>().Play();
                             }
                         }
-                        GameObject GMS;
-                        GMS = GameObject.Find("GM");
-                        GMS.GetComponent<StepManager>().showItems();
+                        GameObject gm;
+                        gm = GameObject.Find("GM");
+                        gm.GetComponent<StepManager>().showItems();
                         
                     }
 
@@ -117,9 +117,9 @@ public class item_check3 : MonoBehaviour {
                             thisSound.GetComponent<AudioSource>().Play();
                         }
                     }
-                    GameObject GMS;
-                    GMS = GameObject.Find("GM");
-                    GMS.GetComponent<StepManager>().showItems();
+                    GameObject gm;
+                    gm = GameObject.Find("GM");
+                    gm.GetComponent<StepManager>().showItems();
                 }
 
 
@@ -130,8 +130,8 @@ public class item_check3 : MonoBehaviour {
                 if (transform.parent.name == "8")
                 {
                     Debug.Log(9999999999999999);
-                    GameObject kimtiems = GameObject.Find("kimtiem");
-                    iTween.FadeTo(kimtiems.gameObject, 1f, 0f);
+                    GameObject kimtiem = GameObject.Find("kimtiem");
+                    iTween.FadeTo(kimtiem.gameObject, 1f, 0f);
                     Invoke("chamche", 2);
                     
                     Transform mouse = GameObject.Find("Mouses").transform.FindChild("8").transform;
@@ -144,8 +144,8 @@ public class item_check3 : MonoBehaviour {
     }
     void chamche()
     {
-        GameObject kimtiems = GameObject.Find("kimtiem");
-        iTween.FadeTo(kimtiems.gameObject, 0f, 0f);
+        GameObject kimtiem = GameObject.Find("kimtiem");
+        iTween.FadeTo(kimtiem.gameObject, 0f, 0f);
 		StepManager.nextStep = true;
     }
     void OnTriggerExit2D(Collider2D other)

@@ -22,9 +22,9 @@ public class item_check_4 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other) {
 		if(other.tag=="box_check") {
-			Transform tamp =((Transform)((Transform)GameObject.Find("Mouses").transform.FindChild("4")).transform.FindChild("tool4_2")).transform; 
+			Transform tool4_2 =GameObject.Find("Mouses").transform.FindChild("4").FindChild("tool4_2"); 
 			
-			tamp.gameObject.GetComponent<Animator>().Play("phan");
+			tool4_2.gameObject.GetComponent<Animator>().Play("phan");
 
 			if (thisSound != null && !thisSound.GetComponent<AudioSource>().isPlaying) 
 			{
@@ -37,8 +37,8 @@ public class item_check_4 : MonoBehaviour {
 			if(numHit==maxHit) {
 				GameObject gm = GameObject.Find("GM");
 				gm.GetComponent<GameManager>().showItems();
-				GameObject tamp1 = GameObject.Find("tool4_7");
-				iTween.MoveTo(tamp1.gameObject, new Vector3(13.83f,-6.79f,1), 1);
+				GameObject tool4_7 = GameObject.Find("tool4_7");
+				iTween.MoveTo(tool4_7.gameObject, new Vector3(13.83f,-6.79f,1), 1);
 			}
 		}
 	}
@@ -48,8 +48,8 @@ public class item_check_4 : MonoBehaviour {
 	/// </summary>
 	void OnTriggerExit2D(Collider2D other) {
 		if(other.tag=="box_check") {
-			Transform tamp =((Transform)((Transform)GameObject.Find("Mouses").transform.FindChild("4")).transform.FindChild("tool4_2")).transform; 
-			tamp.gameObject.GetComponent<Animator>().Play("dungim");
+			Transform tool4_2 =GameObject.Find("Mouses").transform.FindChild("4").FindChild("tool4_2"); 
+			tool4_2.gameObject.GetComponent<Animator>().Play("dungim");
 		}
 	}
 }
