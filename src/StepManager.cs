@@ -89,9 +89,9 @@ public class StepManager : MonoBehaviour {
                     }
                     else
                     {
-                        GameObject Begins;
-                        Begins = GameObject.Find("Body1").transform.FindChild("baby1").gameObject;
-                        foreach (Transform a in Begins.transform.FindChild("than1"))
+                        GameObject baby1;
+                        baby1 = GameObject.Find("Body1").transform.FindChild("baby1").gameObject;
+                        foreach (Transform a in baby1.transform.FindChild("than1"))
                         {
                             if (a.name == "baby1_" + step)
                             {
